@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace RalriTix
+{
+    public partial class App : Application
+    {
+    }
+}
