@@ -5,7 +5,6 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using Microsoft.Win32;
-using DRAVILIOCalc;
 using static System.Runtime.InteropServices.JavaScript.JSType;
 
 namespace RalriTix
@@ -19,8 +18,7 @@ namespace RalriTix
     {
         /// <summary>
         /// Row counter for the array-filling RUN. It is an instance field, so a second call on the
-        /// same object starts from the previous count, may write past earlier rows and ends the
-        /// loop earlier.
+        /// same object starts from the previous count and may write past earlier rows.
         /// </summary>
         private int totIndex;
 
@@ -243,9 +241,9 @@ namespace RalriTix
             {
                 repay_ok = false;
                 loan_date = convert_contract_date.AddDays(j);
-                // Compares with the decreasing nper, so extra repayment rows also count toward the
-                // limit and the loop ends sooner.
-                if (totIndex > nper - 1)
+                // nper counts down after each payment, so the loop ends once all ____nper payments
+                // are written. Extra repayment columns do not count toward it.
+                if (nper < 1)
                 {
                     break;
                 }
@@ -387,8 +385,8 @@ namespace RalriTix
         }
 
         /// <summary>
-        /// For per=1 the interest is -pv*rate. For later periods the loop rolls the balance forward
-        /// with the same pmt, but the final value keeps the positive sign, unlike per=1.
+        /// For per=1 the interest is -pv*rate. For later periods the loop takes each earlier
+        /// payment's principal off the balance, and the interest keeps the sign of per=1.
         /// </summary>
         public double Ipmt(double rate, int per, int nper, double pv, double fv, int type)
         {
@@ -413,10 +411,10 @@ namespace RalriTix
                 for (int i = 1; i < per; i++)
                 {
                     remain_rate = remain_pv * rate;
-                    remain_pri = pmt - remain_rate;
+                    remain_pri = -pmt - remain_rate;
                     remain_pv -= remain_pri;
                 }
-                ipmt = remain_pv * rate;
+                ipmt = (-remain_pv) * rate;
             }
             return ipmt;
         }
