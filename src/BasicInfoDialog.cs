@@ -19,7 +19,7 @@ namespace RalriTix
         public int PeriodBasic { get; private set; }
 
         /// <summary>
-        /// Kept as the raw text typed by the user and not parsed as a date.
+        /// Kept as the raw text typed by the user, once it reads as a yyyyMMdd date.
         /// </summary>
         public string ContractDateBasic { get; private set; }
 
@@ -59,11 +59,20 @@ namespace RalriTix
         private void OkButton_Click()
         {
             // Parsing uses the current culture. Text that is not a number, including empty text,
-            // throws FormatException, and the lines after it, including DialogResult, do not run.
-            PayBasic = System.Convert.ToDouble(PayTextBox.Text);
-            RateBasic =  System.Convert.ToDouble(RateTextBox.Text );
-            RateAnotherBasic = System.Convert.ToDouble(RateAnotherTextBox.Text);
-            PeriodBasic = System.Convert.ToInt32(PeriodTextBox.Text);   
+            // or a contract date not in yyyyMMdd form shows a message and leaves the dialog open.
+            try
+            {
+                PayBasic = System.Convert.ToDouble(PayTextBox.Text);
+                RateBasic =  System.Convert.ToDouble(RateTextBox.Text );
+                RateAnotherBasic = System.Convert.ToDouble(RateAnotherTextBox.Text);
+                PeriodBasic = System.Convert.ToInt32(PeriodTextBox.Text);   
+                System.DateTime.ParseExact(ContractTextBox.Text, "yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture);
+            }
+            catch (System.Exception ex) when (ex is System.FormatException || ex is System.OverflowException)
+            {
+                MessageBox.Show(ex.Message);
+                return;
+            }
             ContractDateBasic = ContractTextBox.Text;
             // Setting DialogResult closes a window opened with ShowDialog.
             DialogResult = true; 

@@ -126,6 +126,8 @@ namespace RalriTix
             if (!ofm.RUN(this, ref version, ref this.rate, ref this.nper, ref this.real_const_pv, ref this.SpecificIndex,
                 ref this.SpecificDate, ref this.SpecificPay))
                 return;
+            // The first boundary is the contract date, so a later 저장 keeps it.
+            this.contractdate = this.SpecificDate[0];
 
             int _nper = 0;
             double _real_const_pv = 0;
@@ -454,10 +456,10 @@ namespace RalriTix
 
                 TimeSpan sp = endDate.Subtract(startDate);
 
-                // 30.436875 is the mean Gregorian month (365.2425 / 12). The result is floored, so
-                // part of a month does not count. For example, 20150503 to 20150803 is 92 days, 92
-                // / 30.436875 = 3.02, which gives 3.
-                int _tperiod = (int)Math.Floor((double)sp.Days / 30.436875);
+                // Calendar months, so part of a month does not count and a short February counts
+                // in full. For example, 20240115 to 20240515 gives 4, the payments of the segment
+                // between them, and 20150503 to 20150802 gives 2.
+                int _tperiod = (endDate.Year - startDate.Year) * 12 + endDate.Month - startDate.Month - (endDate.Day < startDate.Day ? 1 : 0);
 
                 return _tperiod;
             }

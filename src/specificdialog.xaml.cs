@@ -56,6 +56,14 @@ namespace RalriTix
         {
             string str = "";
             str = SpecificDateTextBox.Text + "/" + SpecificPayTextBox.Text;
+            // Only a yyyyMMdd date and a number are listed, so ConfirmButton_Click can split and
+            // convert every item.
+            if (!DateTime.TryParseExact(SpecificDateTextBox.Text, "yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out _) ||
+                !double.TryParse(SpecificPayTextBox.Text, out _))
+            {
+                MessageBox.Show("[" + str + "] is not date/amount!!");
+                return;
+            }
             if (myListBox.Items.Count == 0)
             {
                 myListBox.Items.Add(str);
