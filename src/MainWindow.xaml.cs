@@ -454,8 +454,6 @@ namespace RalriTix
 
 
 
-                TimeSpan sp = endDate.Subtract(startDate);
-
                 // Calendar months, so part of a month does not count and a short February counts
                 // in full. For example, 20240115 to 20240515 gives 4, the payments of the segment
                 // between them, and 20150503 to 20150802 gives 2.
