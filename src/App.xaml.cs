@@ -2,6 +2,9 @@ using System.Windows;
 
 namespace RalriTix
 {
+    /// <summary>
+    /// App.xaml에 대한 상호 작용 논리
+    /// </summary>
     public partial class App : Application
     {
     }
