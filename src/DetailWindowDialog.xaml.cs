@@ -53,11 +53,11 @@ namespace RalriTix
 
             // Each sum is spread evenly over the i days of the span. The inputs must parse as
             // numbers or Convert throws.
-            double dms001 = Convert.ToDouble(____ratsum) / Convert.ToDouble(i) * 1;
-            double dms002 = Convert.ToDouble(____paysum) / Convert.ToDouble(i) * 1;
-            double dms003 = Convert.ToDouble(____originalsum) / Convert.ToDouble(i) * 1;
+            double ratsum_each_day = Convert.ToDouble(____ratsum) / Convert.ToDouble(i) * 1;
+            double paysum_each_day = Convert.ToDouble(____paysum) / Convert.ToDouble(i) * 1;
+            double originalsum_each_day = Convert.ToDouble(____originalsum) / Convert.ToDouble(i) * 1;
 
-            List<fFiancialProperties> lstmmm = new List<fFiancialProperties>();
+            List<fFiancialProperties> rowList = new List<fFiancialProperties>();
 
             for (int j = 0; j < i; j++)
             {
@@ -70,24 +70,24 @@ namespace RalriTix
 
                 // The #,### format rounds to a whole number, and a zero share prints as an empty
                 // string.
-                ffp.d_rate_real_to_bank = string.Format("{0:#,###}", dms001);
-                ffp.d_reapy_real_to_bank = string.Format("{0:#,###}", dms002);
-                ffp.d_original_rent_pay = string.Format("{0:#,###}", dms003);
+                ffp.d_rate_real_to_bank = string.Format("{0:#,###}", ratsum_each_day);
+                ffp.d_reapy_real_to_bank = string.Format("{0:#,###}", paysum_each_day);
+                ffp.d_original_rent_pay = string.Format("{0:#,###}", originalsum_each_day);
 
-                lstmmm.Add(ffp);
+                rowList.Add(ffp);
             }
 
 
-            DisplayGrid(lstmmm);
+            DisplayGrid(rowList);
 
         }
-        public void DisplayGrid(List<fFiancialProperties> mmmList)
+        public void DisplayGrid(List<fFiancialProperties> rowList)
         {
             dfiancialDataSrc.Clear();
 
-            for (int j = 0; j < mmmList.Count; j++)
+            for (int j = 0; j < rowList.Count; j++)
             {
-                fFiancialProperties dfiancial = mmmList[j];
+                fFiancialProperties dfiancial = rowList[j];
                 dfiancialDataSrc.Add(dfiancial);
             }
 

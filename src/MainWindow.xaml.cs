@@ -134,7 +134,7 @@ namespace RalriTix
 
             _nper = this.nper;
             _real_const_pv = this.real_const_pv;
-            List<List<FiancialProperties>> mmmList = new List<List<FiancialProperties>>();
+            List<List<FiancialProperties>> segmentList = new List<List<FiancialProperties>>();
             // This path builds only this bank's schedule. The other-bank columns and the
             // difference stay empty, and rows are colored by segment.
             for (int i = 0; i < SpecificIndex - 1; i++)
@@ -142,13 +142,13 @@ namespace RalriTix
                 List<FiancialProperties> prowList = new List<FiancialProperties>();
                 PrincipalNM principal = new PrincipalNM();
                 prowList = principal.RUN(rate, _nper, _real_const_pv, SpecificDate[i], SpecificDate[i + 1]);
-                mmmList.Add(prowList);
+                segmentList.Add(prowList);
                 // The reduction runs after the segment is built, in the same order as the manual
                 // repayment path.
                 _real_const_pv -= Convert.ToDouble(SpecificPay[i+1]);
                 _nper -= this.CalcBetweenMonth(this.SpecificDate[i], this.SpecificDate[i + 1]);
             }
-            this.DisplayGrid(mmmList);
+            this.DisplayGrid(segmentList);
 
         }
         private void InitializeDataGrid()
@@ -176,11 +176,11 @@ namespace RalriTix
         // Prototype
         //----------------------------
         private int totalIndex = 0;
-        public void DisplayContiuneGrid(List<FiancialProperties> mmmList)
+        public void DisplayContiuneGrid(List<FiancialProperties> rowList)
         {
-            for (int iii = 0; iii < mmmList.Count; iii++)
+            for (int iii = 0; iii < rowList.Count; iii++)
             {
-                FiancialProperties trow = mmmList[iii];
+                FiancialProperties trow = rowList[iii];
                 // The running number continues across segments and is reset only by DisplayGrid.
                 // For example, two segments of 3 rows are numbered 00001 to 00006.
                 trow.totindex = (totalIndex + 1).ToString("00000");
@@ -189,35 +189,35 @@ namespace RalriTix
                 fiancialDataSrc.Add(trow);
             }
         }
-        public void DisplayContiuneGrid(int mmIndex, List<FiancialProperties> mmmList)
+        public void DisplayContiuneGrid(int segmentIndex, List<FiancialProperties> rowList)
         {
-            for (int iii = 0; iii < mmmList.Count; iii++)
+            for (int iii = 0; iii < rowList.Count; iii++)
             {
 
-                FiancialProperties trow = mmmList[iii];
+                FiancialProperties trow = rowList[iii];
 
                 trow.totindex = (totalIndex + 1).ToString("00000");
                 totalIndex = totalIndex + 1;
 
                 // The background depends on the segment number. Segments 0 to 4 get distinct
                 // colors, and from segment 5 on the row keeps its default background.
-                if (mmIndex == 0)
+                if (segmentIndex == 0)
                 {
                     trow.RowBackground = Brushes.White;
                 }
-                else if (mmIndex == 3)
+                else if (segmentIndex == 3)
                 {
                     trow.RowBackground = Brushes.LightCoral;
                 }
-                else if (mmIndex == 1)
+                else if (segmentIndex == 1)
                 {
                     trow.RowBackground = Brushes.LightGreen;
                 }
-                else if (mmIndex == 4)
+                else if (segmentIndex == 4)
                 {
                     trow.RowBackground = Brushes.LightBlue;
                 }
-                else if (mmIndex == 2)
+                else if (segmentIndex == 2)
                 {
                     trow.RowBackground = Brushes.LightGray;
                 }
@@ -225,15 +225,15 @@ namespace RalriTix
             }
         }
 
-        public void DisplayContiuneGrid(int mmIndex, List<FiancialProperties> mmmList, List<FiancialProperties> mmmList2)
+        public void DisplayContiuneGrid(int segmentIndex, List<FiancialProperties> rowList, List<FiancialProperties> rowList2)
         {
-            for (int iii = 0; iii < mmmList.Count; iii++)
+            for (int iii = 0; iii < rowList.Count; iii++)
             {
 
-                FiancialProperties trow1 = mmmList[iii];
+                FiancialProperties trow1 = rowList[iii];
                 // Both lists must have the same length for each segment, since rows are paired by
                 // position.
-                FiancialProperties trow2 = mmmList2[iii];
+                FiancialProperties trow2 = rowList2[iii];
 
                 FiancialProperties trow3 = new FiancialProperties();
 
@@ -260,62 +260,62 @@ namespace RalriTix
                 trow3.totindex = (totalIndex + 1).ToString("00000");
                 totalIndex = totalIndex + 1;
 
-                if (mmIndex == 0)
+                if (segmentIndex == 0)
                 {
                     trow3.RowBackground = Brushes.White;
                 }
-                else if (mmIndex == 3)
+                else if (segmentIndex == 3)
                 {
                     trow3.RowBackground = Brushes.LightCoral;
                 }
-                else if (mmIndex == 1)
+                else if (segmentIndex == 1)
                 {
                     trow3.RowBackground = Brushes.LightGreen;
                 }
-                else if (mmIndex == 4)
+                else if (segmentIndex == 4)
                 {
                     trow3.RowBackground = Brushes.LightBlue;
                 }
-                else if (mmIndex == 2)
+                else if (segmentIndex == 2)
                 {
                     trow3.RowBackground = Brushes.LightGray;
                 }
                 fiancialDataSrc.Add(trow3);
             }
         }
-        public void DisplayGrid(List<List<FiancialProperties>> mmmList)
+        public void DisplayGrid(List<List<FiancialProperties>> segmentList)
         {
 
             // The counter and the grid are cleared together, so a redraw numbers rows from 00001.
             totalIndex = 0;
             fiancialDataSrc.Clear();
-            for (int iiR = 0; iiR < mmmList.Count; iiR++)
+            for (int iiR = 0; iiR < segmentList.Count; iiR++)
             {
-                DisplayContiuneGrid(iiR, mmmList[iiR]);
+                DisplayContiuneGrid(iiR, segmentList[iiR]);
             }
             dataGrid.ItemsSource = this.fiancialDataSrc;
 
         }
-        public void DisplayGrid(List<List<FiancialProperties>> mmmList, List<List<FiancialProperties>> mmmList2)
+        public void DisplayGrid(List<List<FiancialProperties>> segmentList, List<List<FiancialProperties>> segmentList2)
         {
 
             totalIndex = 0;
             fiancialDataSrc.Clear();
-            for (int iiR = 0; iiR < mmmList.Count; iiR++)
+            for (int iiR = 0; iiR < segmentList.Count; iiR++)
             {
-                // mmmList2 must hold at least as many segments as mmmList.
-                DisplayContiuneGrid(iiR, mmmList[iiR], mmmList2[iiR]);
+                // segmentList2 must hold at least as many segments as segmentList.
+                DisplayContiuneGrid(iiR, segmentList[iiR], segmentList2[iiR]);
             }
             dataGrid.ItemsSource = this.fiancialDataSrc;
         }
 
-        public void DisplayGrid(int mmmIndex, List<FiancialProperties>[] mmmList)
+        public void DisplayGrid(int segmentCount, List<FiancialProperties>[] segmentList)
         {
             totalIndex = 0;
             fiancialDataSrc.Clear();
-            for (int iiR = 0; iiR < mmmIndex; iiR++)
+            for (int iiR = 0; iiR < segmentCount; iiR++)
             {
-                DisplayContiuneGrid(iiR, mmmList[iiR]);
+                DisplayContiuneGrid(iiR, segmentList[iiR]);
             }
             dataGrid.ItemsSource = this.fiancialDataSrc;
 
@@ -371,20 +371,20 @@ namespace RalriTix
         }
         private void BasicInfoMenuItem_Click()
         {
-            BasicInfoDialog messageBoxDialog = new BasicInfoDialog();
-            messageBoxDialog.Owner = this;
-            messageBoxDialog.WindowStartupLocation = WindowStartupLocation.CenterOwner;
-            if (messageBoxDialog.ShowDialog() == true)
+            BasicInfoDialog basicInfoDialog = new BasicInfoDialog();
+            basicInfoDialog.Owner = this;
+            basicInfoDialog.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+            if (basicInfoDialog.ShowDialog() == true)
             {
                 // The dialog gives a yearly rate in percent, and this turns it into a monthly
                 // fraction. For example, 3.6 becomes 3.6 * 0.01 / 12 = 0.003.
-                rate = messageBoxDialog.RateBasic * 0.01 / 12;
-                rate_another_bank = messageBoxDialog.RateAnotherBasic * 0.01 / 12;
+                rate = basicInfoDialog.RateBasic * 0.01 / 12;
+                rate_another_bank = basicInfoDialog.RateAnotherBasic * 0.01 / 12;
                 // The term is entered in years and stored in months. For example, 30 years becomes
                 // 360.
-                nper = 12 * messageBoxDialog.PeriodBasic;
-                real_const_pv = messageBoxDialog.PayBasic;
-                contractdate = messageBoxDialog.ContractDateBasic;
+                nper = 12 * basicInfoDialog.PeriodBasic;
+                real_const_pv = basicInfoDialog.PayBasic;
+                contractdate = basicInfoDialog.ContractDateBasic;
 
                 basictoggle = 100;
 
@@ -407,20 +407,20 @@ namespace RalriTix
 
 
 
-                List<List<FiancialProperties>> mmmList = new List<List<FiancialProperties>>();
-                List<List<FiancialProperties>> mmmList2 = new List<List<FiancialProperties>>();
+                List<List<FiancialProperties>> segmentList = new List<List<FiancialProperties>>();
+                List<List<FiancialProperties>> segmentList2 = new List<List<FiancialProperties>>();
                 in2 = 0;
 
                 List<FiancialProperties> prowList = new List<FiancialProperties>();
                 PrincipalNM principal = new PrincipalNM();
                 prowList = principal.RUN(rate, nper, real_const_pv, SpecificDate[0], SpecificDate[1]);
-                mmmList.Add(prowList);
+                segmentList.Add(prowList);
 
 
                 List<FiancialProperties> prowList2 = new List<FiancialProperties>();
                 PrincipalNM principal2 = new PrincipalNM();
                 prowList2 = principal2.RUN2(this.rate_another_bank, this.nper, this.real_const_pv, SpecificDate[0], SpecificDate[1]);
-                mmmList2.Add(prowList2);
+                segmentList2.Add(prowList2);
 
 
 
@@ -429,7 +429,7 @@ namespace RalriTix
                 real_const_pv -= Convert.ToDouble(SpecificPay[1]);
                 nper -= this.CalcBetweenMonth(SpecificDate[0], SpecificDate[1]);
 
-                this.DisplayGrid(mmmList, mmmList2);
+                this.DisplayGrid(segmentList, segmentList2);
             }
         }
 
@@ -485,11 +485,11 @@ namespace RalriTix
             if (basictoggle == 0) { return; }
 
 
-            SpecificDialog messageBoxDialog = new SpecificDialog();
-            messageBoxDialog.Owner = this;
-            messageBoxDialog.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+            SpecificDialog specificDialog = new SpecificDialog();
+            specificDialog.Owner = this;
+            specificDialog.WindowStartupLocation = WindowStartupLocation.CenterOwner;
 
-            if (messageBoxDialog.ShowDialog() == true)
+            if (specificDialog.ShowDialog() == true)
             {
                 in2 = 0;
                 SpecificPay[in2] = 0;
@@ -500,10 +500,10 @@ namespace RalriTix
                 // The user's repayments go between the contract date and the closing empty date.
                 // The dialog count plus two must stay within the 99 slots of SpecificPay and
                 // SpecificDate.
-                for (in3 = 0; in3 < messageBoxDialog.SpecificIndex; in3++)
+                for (in3 = 0; in3 < specificDialog.SpecificIndex; in3++)
                 {
-                    SpecificPay[in2] = messageBoxDialog.SpecificPay[in3];
-                    SpecificDate[in2] = messageBoxDialog.SpecificDate[in3];
+                    SpecificPay[in2] = specificDialog.SpecificPay[in3];
+                    SpecificDate[in2] = specificDialog.SpecificDate[in3];
                     in2 = in2 + 1;
                 }
                 SpecificPay[in2] = 0;
@@ -513,8 +513,8 @@ namespace RalriTix
                 this.SpecificIndex = in2;
 
 
-                List<List<FiancialProperties>> mmmList = new List<List<FiancialProperties>>();
-                List<List<FiancialProperties>> mmmList2 = new List<List<FiancialProperties>>();
+                List<List<FiancialProperties>> segmentList = new List<List<FiancialProperties>>();
+                List<List<FiancialProperties>> segmentList2 = new List<List<FiancialProperties>>();
                 in2 = 0;
                 // Segment i runs from boundary i to boundary i+1. SpecificPay[i + 1] is the
                 // payment made at the end of segment i. Both banks' segments are built before the
@@ -525,20 +525,20 @@ namespace RalriTix
                     List<FiancialProperties> prowList = new List<FiancialProperties>();
                     PrincipalNM principal = new PrincipalNM();
                     prowList = principal.RUN(rate, _nper, _real_const_pv, SpecificDate[i], SpecificDate[i + 1]);
-                    mmmList.Add(prowList);
+                    segmentList.Add(prowList);
 
 
                     List<FiancialProperties> prowList2 = new List<FiancialProperties>();
                     PrincipalNM principal2 = new PrincipalNM();
                     prowList2 = principal2.RUN2(this.rate_another_bank, _nper, _real_const_pv, SpecificDate[i], SpecificDate[i + 1]);
-                    mmmList2.Add(prowList2);
+                    segmentList2.Add(prowList2);
 
                     _real_const_pv -= Convert.ToDouble(SpecificPay[i + 1]);
                     // The months used up by the segment come off the remaining term. The next
                     // segment is then scheduled over the rest.
                     _nper -= this.CalcBetweenMonth(SpecificDate[i], SpecificDate[i + 1]);
                 }
-                this.DisplayGrid(mmmList, mmmList2);
+                this.DisplayGrid(segmentList, segmentList2);
 
             }
         }
@@ -695,14 +695,14 @@ namespace RalriTix
                 }
             }
 
-            FileListLoadDialog messageBoxDialog = new FileListLoadDialog(in3, file);
-            messageBoxDialog.Owner = owner;
-            messageBoxDialog.WindowStartupLocation = WindowStartupLocation.CenterOwner;
-            if (messageBoxDialog.ShowDialog() == true)
+            FileListLoadDialog fileListLoadDialog = new FileListLoadDialog(in3, file);
+            fileListLoadDialog.Owner = owner;
+            fileListLoadDialog.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+            if (fileListLoadDialog.ShowDialog() == true)
             {
                 // An accepted dialog returns the chosen name, which is opened relative to the
                 // working directory.
-                return messageBoxDialog.selectfilename;
+                return fileListLoadDialog.selectfilename;
 
 
             }
