@@ -53,9 +53,9 @@ namespace RalriTix
 
             // Each sum is spread evenly over the i days of the span. The inputs must parse as
             // numbers or Convert throws.
-            double ratsum_each_day = Convert.ToDouble(____ratsum) / Convert.ToDouble(i) * 1;
-            double paysum_each_day = Convert.ToDouble(____paysum) / Convert.ToDouble(i) * 1;
-            double originalsum_each_day = Convert.ToDouble(____originalsum) / Convert.ToDouble(i) * 1;
+            double ratsum_each_day = Convert.ToDouble(____ratsum) / i;
+            double paysum_each_day = Convert.ToDouble(____paysum) / i;
+            double originalsum_each_day = Convert.ToDouble(____originalsum) / i;
 
             List<fFiancialProperties> rowList = new List<fFiancialProperties>();
 

@@ -43,10 +43,10 @@ namespace RalriTix
             // These indices follow the column order in MainWindow.xaml. Columns 6 to 9 are this
             // bank, 10 to 13 the other bank, and 14 the difference. Reordering the XAML changes
             // which columns get colored.
-            DataGridTextColumn col0 = (DataGridTextColumn)dataGrid.Columns[6];
-            DataGridTextColumn col1 = (DataGridTextColumn)dataGrid.Columns[7];
-            DataGridTextColumn col2 = (DataGridTextColumn)dataGrid.Columns[8];
-            DataGridTextColumn col3 = (DataGridTextColumn)dataGrid.Columns[9];
+            DataGridColumn col0 = dataGrid.Columns[6];
+            DataGridColumn col1 = dataGrid.Columns[7];
+            DataGridColumn col2 = dataGrid.Columns[8];
+            DataGridColumn col3 = dataGrid.Columns[9];
 
             Style dataGridCellStyle = new Style(typeof(DataGridCell));
             dataGridCellStyle.Setters.Add(new Setter(BackgroundProperty, Brushes.LightBlue));
@@ -56,10 +56,10 @@ namespace RalriTix
             col2.CellStyle = dataGridCellStyle;
             col3.CellStyle = dataGridCellStyle;
 
-            DataGridTextColumn col4 = (DataGridTextColumn)dataGrid.Columns[10];
-            DataGridTextColumn col5 = (DataGridTextColumn)dataGrid.Columns[11];
-            DataGridTextColumn col6 = (DataGridTextColumn)dataGrid.Columns[12];
-            DataGridTextColumn col7 = (DataGridTextColumn)dataGrid.Columns[13];
+            DataGridColumn col4 = dataGrid.Columns[10];
+            DataGridColumn col5 = dataGrid.Columns[11];
+            DataGridColumn col6 = dataGrid.Columns[12];
+            DataGridColumn col7 = dataGrid.Columns[13];
 
             Style dataGridCellStyle2 = new Style(typeof(DataGridCell));
             dataGridCellStyle2.Setters.Add(new Setter(BackgroundProperty, Brushes.LightGray));
@@ -69,7 +69,7 @@ namespace RalriTix
             col6.CellStyle = dataGridCellStyle2;
             col7.CellStyle = dataGridCellStyle2;
 
-            DataGridTextColumn col8 = (DataGridTextColumn)dataGrid.Columns[14];
+            DataGridColumn col8 = dataGrid.Columns[14];
 
             Style dataGridCellStyle3 = new Style(typeof(DataGridCell));
             dataGridCellStyle3.Setters.Add(new Setter(BackgroundProperty, Brushes.LightGreen));
@@ -139,13 +139,12 @@ namespace RalriTix
             // difference stay empty, and rows are colored by segment.
             for (int i = 0; i < SpecificIndex - 1; i++)
             {
-                List<FiancialProperties> prowList = new List<FiancialProperties>();
                 PrincipalNM principal = new PrincipalNM();
-                prowList = principal.RUN(rate, _nper, _real_const_pv, SpecificDate[i], SpecificDate[i + 1]);
+                List<FiancialProperties> prowList = principal.RUN(rate, _nper, _real_const_pv, SpecificDate[i], SpecificDate[i + 1]);
                 segmentList.Add(prowList);
                 // The reduction runs after the segment is built, in the same order as the manual
                 // repayment path.
-                _real_const_pv -= Convert.ToDouble(SpecificPay[i+1]);
+                _real_const_pv -= SpecificPay[i+1];
                 _nper -= this.CalcBetweenMonth(this.SpecificDate[i], this.SpecificDate[i + 1]);
             }
             this.DisplayGrid(segmentList);
@@ -155,7 +154,7 @@ namespace RalriTix
         {
             if (fiancialDataSrc == null)
             {
-                fiancialDataSrc = new ObservableCollection<FiancialProperties>(); ;
+                fiancialDataSrc = new ObservableCollection<FiancialProperties>();
                 this.dataGrid.ItemsSource = this.fiancialDataSrc;
             }
             else
@@ -411,22 +410,20 @@ namespace RalriTix
                 List<List<FiancialProperties>> segmentList2 = new List<List<FiancialProperties>>();
                 in2 = 0;
 
-                List<FiancialProperties> prowList = new List<FiancialProperties>();
                 PrincipalNM principal = new PrincipalNM();
-                prowList = principal.RUN(rate, nper, real_const_pv, SpecificDate[0], SpecificDate[1]);
+                List<FiancialProperties> prowList = principal.RUN(rate, nper, real_const_pv, SpecificDate[0], SpecificDate[1]);
                 segmentList.Add(prowList);
 
 
-                List<FiancialProperties> prowList2 = new List<FiancialProperties>();
                 PrincipalNM principal2 = new PrincipalNM();
-                prowList2 = principal2.RUN2(this.rate_another_bank, this.nper, this.real_const_pv, SpecificDate[0], SpecificDate[1]);
+                List<FiancialProperties> prowList2 = principal2.RUN2(this.rate_another_bank, this.nper, this.real_const_pv, SpecificDate[0], SpecificDate[1]);
                 segmentList2.Add(prowList2);
 
 
 
                 // With only the two boundaries set above, the payment is 0 and the end date is
                 // empty. So these two lines leave the balance and the term unchanged.
-                real_const_pv -= Convert.ToDouble(SpecificPay[1]);
+                real_const_pv -= SpecificPay[1];
                 nper -= this.CalcBetweenMonth(SpecificDate[0], SpecificDate[1]);
 
                 this.DisplayGrid(segmentList, segmentList2);
@@ -444,13 +441,11 @@ namespace RalriTix
             }
             else
             {
-                string sDate1 = ____startdate; // "20150503";
-                String sDate2 = ____enddate; //"20150528";
 
                 // Both dates must be exactly eight digits in yyyyMMdd form. Any other text makes
                 // ParseExact throw.
-                DateTime startDate = DateTime.ParseExact(sDate1, "yyyyMMdd", null);
-                DateTime endDate = DateTime.ParseExact(sDate2, "yyyyMMdd", null);
+                DateTime startDate = DateTime.ParseExact(____startdate, "yyyyMMdd", null);
+                DateTime endDate = DateTime.ParseExact(____enddate, "yyyyMMdd", null);
 
 
 
@@ -522,18 +517,16 @@ namespace RalriTix
                 // that payment.
                 for (int i = 0; i < SpecificIndex - 1; i++)
                 {
-                    List<FiancialProperties> prowList = new List<FiancialProperties>();
                     PrincipalNM principal = new PrincipalNM();
-                    prowList = principal.RUN(rate, _nper, _real_const_pv, SpecificDate[i], SpecificDate[i + 1]);
+                    List<FiancialProperties> prowList = principal.RUN(rate, _nper, _real_const_pv, SpecificDate[i], SpecificDate[i + 1]);
                     segmentList.Add(prowList);
 
 
-                    List<FiancialProperties> prowList2 = new List<FiancialProperties>();
                     PrincipalNM principal2 = new PrincipalNM();
-                    prowList2 = principal2.RUN2(this.rate_another_bank, _nper, _real_const_pv, SpecificDate[i], SpecificDate[i + 1]);
+                    List<FiancialProperties> prowList2 = principal2.RUN2(this.rate_another_bank, _nper, _real_const_pv, SpecificDate[i], SpecificDate[i + 1]);
                     segmentList2.Add(prowList2);
 
-                    _real_const_pv -= Convert.ToDouble(SpecificPay[i + 1]);
+                    _real_const_pv -= SpecificPay[i + 1];
                     // The months used up by the segment come off the remaining term. The next
                     // segment is then scheduled over the rest.
                     _nper -= this.CalcBetweenMonth(SpecificDate[i], SpecificDate[i + 1]);
@@ -589,12 +582,11 @@ namespace RalriTix
 
             in2 = 0;
 
-            string curFile = fileString;
             in2 = 0;
 
             string nowString = "";
             string str1 = "";
-            using (StreamReader sr = new StreamReader(curFile))
+            using (StreamReader sr = new StreamReader(fileString))
             {
                 while ((nowString = sr.ReadLine()) != null)
                 {

@@ -118,7 +118,7 @@ namespace RalriTix
                 SpecificPay[i] = Convert.ToDouble(rt[1]);
                 SpecificIndex++;
             }
-            DialogResult = new bool?(true);
+            DialogResult = true;
         }
     }
 }
