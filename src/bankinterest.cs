@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Windows;
-using Microsoft.Win32;
-using static System.Runtime.InteropServices.JavaScript.JSType;
 
 namespace RalriTix
 {
