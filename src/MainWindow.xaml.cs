@@ -441,7 +441,6 @@ namespace RalriTix
             }
             else
             {
-
                 // Both dates must be exactly eight digits in yyyyMMdd form. Any other text makes
                 // ParseExact throw.
                 DateTime startDate = DateTime.ParseExact(____startdate, "yyyyMMdd", null);
@@ -579,8 +578,6 @@ namespace RalriTix
                 return false;
             } //
 
-
-            in2 = 0;
 
             in2 = 0;
 
